@@ -1,0 +1,7 @@
+namespace doze.Models
+{
+    public class SpinResult
+    {
+        public int Dozen { get; set; }
+    }
+}
