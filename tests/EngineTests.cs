@@ -8,7 +8,7 @@ namespace doze.Tests
 {
     public class EngineTests
     {
-        public static List<SpinResult> History(params int[] dozens)
+        private static List<SpinResult> History(params int[] dozens)
         {
             return dozens.Select(d => new SpinResult { Dozen = d }).ToList();
         }
