@@ -44,11 +44,11 @@ namespace doze.Engines
 
             // Regras de Entrada
             bool extremaMatch = maxScore >= 42.0 && entropy <= 1.56 && volatility >= 25.0;
-            bool fortaMatch = maxScore >= 52.0 && delta >= 8.0 && entropy <= 1.45 && consensus >= 2;
+            bool forteMatch = maxScore >= 52.0 && delta >= 8.0 && entropy <= 1.45 && consensus >= 2;
             bool moderadaMatch = maxScore >= 36.0 && delta >= 5.0 && entropy <= 1.58 && volatility >= 15 && consensus >= 2;
 
             // Any one rule matching suffices; the three filters must all be clear.
-            bool hasEntry = (extremaMatch || fortaMatch || moderadaMatch) && !tooConfused && !marketChaotic && !penaltyStreak;
+            bool hasEntry = (extremaMatch || forteMatch || moderadaMatch) && !tooConfused && !marketChaotic && !penaltyStreak;
 
             result.HasEntry = hasEntry;
             if (hasEntry)
